@@ -19,7 +19,7 @@ namespace SharedLibrary
         private static readonly string apiEndpointProtcol = "https://";
         private static readonly string apiEndpointUrl = "products-api.example/api/products/";
 
-        private static readonly string apiEndpoint = apiEndpointProtcol + apiEndpointUrl;
+        private static readonly string apiEndpoint = Environment.GetEnvironmentVariable("PRODUCTS_API_URL") ?? apiEndpointProtcol + apiEndpointUrl;
 
         /// <summary>
         /// Each template is filled with string.Format, so the {n} placeholders must stay in step

@@ -1,4 +1,4 @@
-using MathAndGeometry;
+using SharedLibrary.MathAndGeometry;
 using Xamarin.Forms;
 
 namespace SharedLibrary

@@ -1,4 +1,4 @@
-using Enums;
+using PracticalWorkplaceEnglishWritingEmail.Enums;
 using PracticalWorkplaceEnglishWritingEmail.Models;
 using SharedLibrary;
 using System.Collections.Generic;

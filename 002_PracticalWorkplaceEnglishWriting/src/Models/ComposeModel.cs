@@ -1,4 +1,4 @@
-using Enums;
+using PracticalWorkplaceEnglishWritingEmail.Enums;
 using Plugin.Share;
 using Plugin.Share.Abstractions;
 using PracticalWorkplaceEnglishWritingEmail.Data;

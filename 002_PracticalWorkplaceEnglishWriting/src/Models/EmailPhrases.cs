@@ -1,4 +1,4 @@
-using Enums;
+using PracticalWorkplaceEnglishWritingEmail.Enums;
 using System.Xml.Serialization;
 
 namespace PracticalWorkplaceEnglishWritingEmail.Models

@@ -1,4 +1,4 @@
-using GlobalEnums;
+using static SharedLibrary.GlobalEnums;
 using System;
 using Xamarin.Forms;
 

@@ -1,4 +1,4 @@
-using MathAndGeometry;
+using SharedLibrary.MathAndGeometry;
 using System;
 
 namespace SharedLibrary.Interfaces

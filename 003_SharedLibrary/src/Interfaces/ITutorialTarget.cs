@@ -1,4 +1,4 @@
-using MathAndGeometry;
+using SharedLibrary.MathAndGeometry;
 
 namespace SharedLibrary.Interfaces
 {

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Microsoft.AppCenter.Crashes;
 using SharedLibrary.CrossPlatformInterfaces;
 using SharedLibrary.CrossPlatformViewInterfaces;
-using SharedLibrary.Data.GeneralDatabase;
+using static SharedLibrary.Data.GeneralDatabase;
 using SharedLibrary.Models;
 using Xamarin.Forms;
 

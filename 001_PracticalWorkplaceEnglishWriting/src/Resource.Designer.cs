@@ -3,6 +3,40 @@
 namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 	public partial class Resource {
 		
+		public class Color {
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+			
+			public const int color_ListSelect = 2130968576;
+		}
+		
+		public class Drawable {
+			
+			static Drawable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+			
+			public const int circular_delete_grey_20 = 2131034112;
+			
+			public const int EmailBackground = 2131034113;
+			
+			public const int ic_menu_add = 2131034114;
+			
+			public const int ic_menu_home = 2131034115;
+			
+			public const int ic_menu_share = 2131034116;
+			
+			public const int mb_ic_arrow_back_black_24dp = 2131034117;
+		}
+		
 		public class Id {
 			
 			static Id() {
@@ -126,11 +160,19 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			public const int browser_actions_menu_view = 2131165383;
 			
+			public const int btnCancel = 2131165566;
+			
+			public const int btnOK = 2131165567;
+			
 			public const int button1 = 2131165414;
 			
 			public const int button2 = 2131165415;
 			
+			public const int buttonOk = 2131165568;
+			
 			public const int buttonPanel = 2131165318;
+			
+			public const int buttonReset = 2131165569;
 			
 			public const int cancelButton = 2131165423;
 			
@@ -182,6 +224,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			public const int deleteImage = 2131165388;
 			
+			public const int deleteSubjectImage = 2131165570;
+			
 			public const int design_bottom_sheet = 2131165405;
 			
 			public const int design_menu_item_action_area = 2131165410;
@@ -205,6 +249,14 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			public const int editText = 2131165422;
 			
 			public const int edit_query = 2131165347;
+			
+			public const int emailSeekBar = 2131165571;
+			
+			public const int emailTone1 = 2131165572;
+			
+			public const int emailTone2 = 2131165573;
+			
+			public const int emailTone3 = 2131165574;
 			
 			public const int emailtone1Image = 2131165544;
 			
@@ -290,6 +342,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			public const int keyTextEdit = 2131165436;
 			
+			public const int labelText = 2131165575;
+			
 			public const int labeled = 2131165268;
 			
 			public const int largeLabel = 2131165401;
@@ -302,11 +356,15 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			public const int line3 = 2131165214;
 			
+			public const int linearLayoutBase = 2131165576;
+			
 			public const int listMode = 2131165226;
 			
 			public const int list_header_title = 2131165432;
 			
 			public const int list_item = 2131165316;
+			
+			public const int llFillView = 2131165577;
 			
 			public const int logOutButton = 2131165520;
 			
@@ -327,6 +385,12 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			public const int masked = 2131165555;
 			
 			public const int media_actions = 2131165504;
+			
+			public const int menuAbout = 2131165578;
+			
+			public const int menuHome = 2131165579;
+			
+			public const int menuSwitchLanguage = 2131165580;
 			
 			public const int menu_about = 2131165557;
 			
@@ -490,6 +554,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			public const int optionsRecycler = 2131165535;
 			
+			public const int optionsRecyclerView = 2131165581;
+			
 			public const int outline = 2131165286;
 			
 			public const int outsideLayout = 2131165374;
@@ -529,6 +595,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			public const int registerButton = 2131165365;
 			
 			public const int registerButtonImage = 2131165368;
+			
+			public const int replaceableText = 2131165582;
 			
 			public const int resetTutorialButton = 2131165380;
 			
@@ -595,6 +663,10 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			public const int seekBarMiddle = 2131165548;
 			
 			public const int seekBarRight = 2131165549;
+			
+			public const int seekBarTextLeft = 2131165583;
+			
+			public const int seekBarTextRight = 2131165584;
 			
 			public const int selectToneLabel = 2131165543;
 			
@@ -684,6 +756,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			public const int tag_unhandled_key_listeners = 2131165217;
 			
+			public const int tbarActivity = 2131165585;
+			
 			public const int text = 2131165218;
 			
 			public const int text2 = 2131165219;
@@ -693,6 +767,16 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			public const int textSpacerNoTitle = 2131165324;
 			
 			public const int textStart = 2131165280;
+			
+			public const int textViewAboutText = 2131165586;
+			
+			public const int textViewShutterstock = 2131165587;
+			
+			public const int textViewSubSubTitle = 2131165588;
+			
+			public const int textViewSubTitle = 2131165589;
+			
+			public const int textViewTitle = 2131165590;
 			
 			public const int text_input_password_toggle = 2131165411;
 			
@@ -736,6 +820,16 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			public const int transition_transform = 2131165204;
 			
+			public const int txtFunction = 2131165591;
+			
+			public const int txtFunctionTitle = 2131165592;
+			
+			public const int txtModified = 2131165593;
+			
+			public const int txtPhase = 2131165594;
+			
+			public const int txtSubject = 2131165595;
+			
 			public const int uniform = 2131165242;
 			
 			public const int unlabeled = 2131165270;
@@ -769,6 +863,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			public const int wrap = 2131165296;
 			
 			public const int wrap_content = 2131165243;
+			
+			public const int writeEmailButton = 2131165596;
 			
 			public const int writeEmailFrame = 2131165438;
 			
@@ -943,6 +1039,9 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			// aapt resource value: 0x7f03001c
 			public const int About = 2130903068;
 			
+			// aapt resource value: 0x7f030076
+			public const int AboutFragment = 2130903158;
+			
 			// aapt resource value: 0x7f03001d
 			public const int AboutLayout = 2130903069;
 			
@@ -957,6 +1056,12 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			// aapt resource value: 0x7f030021
 			public const int compose_email_cell = 2130903073;
+			
+			// aapt resource value: 0x7f030077
+			public const int ComposeCategoryListItem = 2130903159;
+			
+			// aapt resource value: 0x7f030078
+			public const int ComposeEmailFragment = 2130903160;
 			
 			// aapt resource value: 0x7f030022
 			public const int ComposeEmailLayout = 2130903074;
@@ -1006,6 +1111,9 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			// aapt resource value: 0x7f030031
 			public const int design_text_input_password_icon = 2130903089;
 			
+			// aapt resource value: 0x7f03007b
+			public const int dialog_selectPhrasesDialog = 2130903163;
+			
 			// aapt resource value: 0x7f030032
 			public const int DialogueBox = 2130903090;
 			
@@ -1015,6 +1123,9 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			// aapt resource value: 0x7f030034
 			public const int EditEmailLayout = 2130903092;
 			
+			// aapt resource value: 0x7f03007c
+			public const int element_choosePhrase = 2130903164;
+			
 			// aapt resource value: 0x7f030035
 			public const int EnterTextPopup = 2130903093;
 			
@@ -1023,6 +1134,15 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			// aapt resource value: 0x7f030037
 			public const int FlyoutContent = 2130903095;
+			
+			// aapt resource value: 0x7f03007d
+			public const int fragment_enter_text_popup = 2130903165;
+			
+			// aapt resource value: 0x7f03007e
+			public const int fragment_mainmenu = 2130903166;
+			
+			// aapt resource value: 0x7f03007f
+			public const int fragment_toneselector = 2130903167;
 			
 			// aapt resource value: 0x7f030038
 			public const int FragmentExtraLayout = 2130903096;
@@ -1038,6 +1158,15 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			// aapt resource value: 0x7f03003c
 			public const int LanguageAndTutorialPrompt = 2130903100;
+			
+			// aapt resource value: 0x7f030080
+			public const int list_item_function = 2130903168;
+			
+			// aapt resource value: 0x7f030081
+			public const int list_item_my = 2130903169;
+			
+			// aapt resource value: 0x7f030082
+			public const int list_item_sample = 2130903170;
 			
 			// aapt resource value: 0x7f03003d
 			public const int ListHeader = 2130903101;
@@ -1105,6 +1234,9 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			// aapt resource value: 0x7f030052
 			public const int multioption_dialogue_cell = 2130903122;
 			
+			// aapt resource value: 0x7f030079
+			public const int MyEmailListFragment = 2130903161;
+			
 			// aapt resource value: 0x7f030053
 			public const int MyEmailListItemLayout = 2130903123;
 			
@@ -1165,6 +1297,9 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			// aapt resource value: 0x7f030066
 			public const int RootLayout = 2130903142;
 			
+			// aapt resource value: 0x7f03007a
+			public const int SampleEmailListFragment = 2130903162;
+			
 			// aapt resource value: 0x7f030067
 			public const int SampleEmailListItemLayout = 2130903143;
 			
@@ -1224,11 +1359,17 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid {
 			
 			public const int compose_menu = 2131689473;
 			
+			public const int ComposeEmailMenu = 2131689477;
+			
 			public const int EditMenu = 2131689474;
 			
 			public const int EmptyMenu = 2131689475;
 			
+			public const int MyEmailListMenu = 2131689478;
+			
 			public const int MyEmailMenu = 2131689476;
+			
+			public const int PWEAppCompatActivityExtra = 2131689479;
 		}
 		
 		public class String {

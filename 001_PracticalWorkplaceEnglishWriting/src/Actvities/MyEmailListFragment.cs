@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using Android.Views;
 using Xamarin.Forms.Platform.Android;
 using SharedLibrary.Droid;
-using SharedLibrary.InAppPurchasing;
 using PWEDataBase;
 using Plugin.Share;
 using Android.Content;
@@ -155,9 +154,9 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Actvities {
 						// the new list.
 						longPressedPosition = -1;
 
-						LocalDatabase.DeleteItemAsync(email);
+						// The list is reloaded once the delete is done, so it no longer shows the email.
+						LocalDatabase.DeleteItemAsync(email).ContinueWith(t => UpdateListAsync(), TaskScheduler.FromCurrentSynchronizationContext());
 						Toast.MakeText(Activity, Resx.String.Deleted, ToastLength.Short).Show();
-						UpdateListAsync();
 					}
 					return true;
 				case Resource.Id.menu_copy:
@@ -165,9 +164,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Actvities {
 						int selectedPosition = myEmailListView.SelectedItemPosition;
 						var email = emails[longPressedPosition];
 
-						LocalDatabase.SaveAsNewItemAsync(email);
+						LocalDatabase.SaveAsNewItemAsync(email).ContinueWith(t => UpdateListAsync(), TaskScheduler.FromCurrentSynchronizationContext());
 						Toast.MakeText(Activity, Resx.String.CopySaved, ToastLength.Short).Show();
-						UpdateListAsync();
 					}
 					return true;
 				case Resource.Id.menu_sort:

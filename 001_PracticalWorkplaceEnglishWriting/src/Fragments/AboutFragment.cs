@@ -5,11 +5,8 @@ using Android.Views;
 using Android.Widget;
 using Android.App;
 using Android.Content;
-using SharedLibrary.PopoverDialogs;
 using SharedLibrary;
-using SharedLibrary.Droid.Actvities;
 using Plugin.Share;
-using Android.Provider;
 using SharedLibrary.Droid;
 using Resx = PracticalWorkplaceEnglishWritingEmail.Resx;
 

@@ -16,10 +16,8 @@ using PracticalWorkplaceEnglishWritingEmail.Models;
 using PracticalWorkplaceEnglishWritingEmail.Resx;
 using Android.Support.V7.Widget;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
-using Java.Lang.Annotation;
 using SharedLibrary.CustomControls;
 using SharedLibrary.Droid.CustomControls;
-using static Android.Icu.Text.ListFormatter;
 using SharedLibrary.Droid;
 using PracticalWorkplaceEnglishWritingEmail.Droid.Actvities;
 using Resx = PracticalWorkplaceEnglishWritingEmail.Resx;
@@ -68,14 +66,14 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 			OverlayTutorial.TutorialTag = tag;
 			// The tutorial tip for share and add points at the about menu item position, offset
 			// left and down.
-			OverlayTutorial.AddTarget(TargetFactory.Create(FragmentToolbar, Resource.Id.menu_about), new DPoint(-50, 100), () => Resx.String.Tutorial_ShareAndAdd);
+			OverlayTutorial.AddTarget(TargetFactory.Create(FragmentToolbar, Resource.Id.menuAbout), new DPoint(-50, 100), () => Resx.String.Tutorial_ShareAndAdd);
 
 			// Must run before RefreshSubjectText, which depends on the subject views configured
 			// here.
 			MakeCategoryLayout();
 			RefreshSubjectText();
 
-			OverlayTutorial.AddTarget(TargetFactory.Create(subjectText, 20, 0, VerticalPostion.Bottom, HorizontalPosition.Left), new DPoint(0, 40), () => Resx.String.Tutorial_WriteEmailSubject);
+			OverlayTutorial.AddTarget(TargetFactory.Create(subjectText, 20, 0, VerticalPostion.Below, HorizontalPosition.Left), new DPoint(0, 40), () => Resx.String.Tutorial_WriteEmailSubject);
 
 			return baseView;
 		}
@@ -90,7 +88,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 				await enterTextFragment.ShowOverAsync();
 				if (!enterTextFragment.Cancelled) {
 					subjectText.ReplaceText(eLinkClicked.Index, enterTextFragment.Text);
-					composeModel.SetText(Enums.EmailPart.Subject, subjectText.TaggedText);
+					composeModel.SetText(Enums.EmailPart.SubjectLine, subjectText.TaggedText);
 					RefreshSubjectText();
 				}
 			};
@@ -102,9 +100,9 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 				await selecltPhraseDialog.ShowOverAsync();
 				if (!selecltPhraseDialog.Cancelled) {
 					if (string.IsNullOrWhiteSpace(selecltPhraseDialog.SelectedText))
-						composeModel.Remove(Enums.EmailPart.Subject);
+						composeModel.Remove(Enums.EmailPart.SubjectLine);
 					else
-						composeModel.SetText(Enums.EmailPart.Subject, selecltPhraseDialog.SelectedText);
+						composeModel.SetText(Enums.EmailPart.SubjectLine, selecltPhraseDialog.SelectedText);
 
 					RefreshSubjectText();
 				}
@@ -112,7 +110,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 			// Hidden at first; RefreshSubjectText shows it only when the model allows deletion.
 			deleteSubjectImage.Visibility = ViewStates.Invisible;
 			deleteSubjectImage.Touch += (object deleteImageTappedSender, View.TouchEventArgs deleteImageTappedArgs) => {
-				composeModel.Remove(Enums.EmailPart.Subject);
+				composeModel.Remove(Enums.EmailPart.SubjectLine);
 				RefreshSubjectText();
 			};
 		}
@@ -262,9 +260,9 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 		/// each subject change.
 		/// </summary>
 		private void RefreshSubjectText() {
-			subjectText.SetTextColor(composeModel.GetColor(Enums.EmailPart.Subject).ToAndroid());
-			subjectText.Text = composeModel.GetTaggedText(Enums.EmailPart.Subject);
-			deleteSubjectImage.Visibility = composeModel.ShowDelete(Enums.EmailPart.Subject) ? ViewStates.Visible : ViewStates.Invisible;
+			subjectText.SetTextColor(composeModel.GetColor(Enums.EmailPart.SubjectLine).ToAndroid());
+			subjectText.Text = composeModel.GetTaggedText(Enums.EmailPart.SubjectLine);
+			deleteSubjectImage.Visibility = composeModel.ShowDelete(Enums.EmailPart.SubjectLine) ? ViewStates.Visible : ViewStates.Invisible;
 		}
 	}
 }

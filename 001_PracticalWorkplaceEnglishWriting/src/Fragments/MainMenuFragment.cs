@@ -10,7 +10,6 @@ using SharedLibrary.Droid.TargetObjects;
 using SharedLibrary.MathAndGeometry;
 using PracticalWorkplaceEnglishWritingEmail;
 using PracticalWorkplaceEnglishWritingEmail.Resx;
-using SharedLibrary.Helper;
 
 namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 {
@@ -81,7 +80,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
             // language when it is shown.
             Func<string> explainProvidor = () => Resx.String.AboutLabel;
             OverlayTutorial.AddTarget(
-                TargetFactory.Create(this.FragmentToolbar, Resource.Id.tutorialAbout),
+                TargetFactory.Create(this.FragmentToolbar, Resource.Id.menuAbout),
                 offset,
                 explainProvidor
             );
@@ -89,7 +88,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
             DPoint offset2 = new DPoint(0, 100);
             Func<string> explainProvidor2 = () => Resx.String.SwitchLanguage;
             OverlayTutorial.AddTarget(
-                TargetFactory.Create(this.FragmentToolbar, Resource.Id.tutorialChangeLanguage),
+                TargetFactory.Create(this.FragmentToolbar, Resource.Id.menuSwitchLanguage),
                 offset2,
                 explainProvidor2
             );

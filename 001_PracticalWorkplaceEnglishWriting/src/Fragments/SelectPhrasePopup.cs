@@ -6,9 +6,8 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using PracticalWorkplaceEnglishWritingEmail.Models.EmailPhrases;
+using static PracticalWorkplaceEnglishWritingEmail.Models.EmailPhrases;
 using SharedLibrary.Droid;
-using SharedLibrary.Helper;
 using Android.Support.V7.Widget;
 using SharedLibrary.Droid.CustomControls;
 

@@ -1,5 +1,6 @@
 using Android.Content;
 using Android.Support.V4.App;
+using Android.Views;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -29,8 +30,8 @@ namespace SharedLibrary.Droid
         public AppCompatActivityExtra AppCompatActivityExtra => Activity as AppCompatActivityExtra;
 
         /// <summary>
-        /// Sets every text that follows the UI language; runs once the view exists and after each
-        /// language change.
+        /// Sets every text that follows the UI language; runs once the view exists, once the options
+        /// menu exists and after each language change.
         /// </summary>
         public abstract void RefreshUILocale();
 
@@ -62,6 +63,15 @@ namespace SharedLibrary.Droid
         public override void OnStart()
         {
             base.OnStart();
+            RefreshUILocale();
+        }
+
+        /// <summary>
+        /// The options menu exists only from here on, so its items are titled here as well.
+        /// </summary>
+        public override void OnPrepareOptionsMenu(IMenu menu)
+        {
+            base.OnPrepareOptionsMenu(menu);
             RefreshUILocale();
         }
 

@@ -1,6 +1,7 @@
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
+using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 using SharedLibrary.Droid;

@@ -90,6 +90,7 @@ namespace Android.App
         protected virtual void OnDestroy() { }
 
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public virtual void OnBackPressed() => Finish();
         public virtual void Finish() => Phone.Current.Finish(this);
@@ -107,7 +108,7 @@ namespace Android.App
 
         public T FindViewById<T>(int id) where T : View => Decor.FindViewById<T>(id);
 
-        /// <summary>The menu is made again on the main loop: the activity's items, then those of its fragments.</summary>
+        /// <summary>The menu is made again on the main loop: the activity's items, then those of its fragments; once made, it is prepared in the same order.</summary>
         public void InvalidateOptionsMenu()
         {
             if (menuPending)
@@ -119,12 +120,13 @@ namespace Android.App
                 if (State == 0)
                     return;
                 var menu = new Menu();
-                var shown = OnCreateOptionsMenu(menu) | CreateFragmentMenus(menu);
+                var shown = (OnCreateOptionsMenu(menu) | CreateFragmentMenus(menu)) && (OnPrepareOptionsMenu(menu) | PrepareFragmentMenus(menu));
                 OptionsMenu = shown ? menu : new Menu();
             });
         }
 
         internal virtual bool CreateFragmentMenus(IMenu menu) => false;
+        internal virtual bool PrepareFragmentMenus(IMenu menu) => false;
         internal virtual bool FragmentItemSelected(IMenuItem item) => false;
         internal bool SelectItem(IMenuItem item) => OnOptionsItemSelected(item) || FragmentItemSelected(item);
 

@@ -43,6 +43,14 @@ namespace Android.Support.V4.App
             return fragments.Any();
         }
 
+        internal override bool PrepareFragmentMenus(IMenu menu)
+        {
+            var fragments = MenuFragments;
+            foreach (var fragment in fragments)
+                fragment.OnPrepareOptionsMenu(menu);
+            return fragments.Any();
+        }
+
         internal override bool FragmentItemSelected(IMenuItem item) => MenuFragments.Any(f => f.OnOptionsItemSelected(item));
 
         /// <summary>The dialog shown on top, if any.</summary>
@@ -82,6 +90,7 @@ namespace Android.Support.V4.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
+        public virtual void OnPrepareOptionsMenu(IMenu menu) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
     }
 

@@ -94,7 +94,11 @@ namespace Android.Widget
         int progress;
 
         public SeekBar(Context context) : base(context) { }
-        public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { Max = int.Parse(attrs.GetAttributeValue(null, "max") ?? "100"); }
+        public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            Max = int.Parse(attrs.GetAttributeValue(null, "max") ?? "100");
+            progress = int.Parse(attrs.GetAttributeValue(null, "progress") ?? "0");
+        }
 
         public int Max { get; set; } = 100;
         public int Progress { get => progress; set => SetProgress(value, false); }

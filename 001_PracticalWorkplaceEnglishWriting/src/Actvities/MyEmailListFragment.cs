@@ -190,8 +190,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Actvities {
 			menuAbout?.SetTitle(Resx.String.AboutLabel);
 			menuCopy?.SetTitle(Resx.String.SaveCopy);
 
-			// Every locale refresh also reloads the list, which is how sort changes and deletions
-			// reach the screen.
+			// Every locale refresh also reloads the list, which is how sort changes and language
+			// changes reach the screen.
 			UpdateListAsync();
 		}
 	}

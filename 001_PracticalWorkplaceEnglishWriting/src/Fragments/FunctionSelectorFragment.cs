@@ -38,6 +38,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
         void FunctionListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
             var next = new ComposeEmail(new ComposeModel(this.tone, this.functions[e.Position]));
+            next.ShowHome = true;
             next.Show();
         }
 

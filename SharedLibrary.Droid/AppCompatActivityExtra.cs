@@ -18,13 +18,13 @@ namespace SharedLibrary.Droid
         public bool BackClosesActivity { get; set; } = true;
 
         /// <summary>
-        /// The view that FragmentExtra.Show fills: the layout's view with the id "container".
-        /// </summary>
-        /// <summary>
         /// The tutorial shown over this activity, which back closes first.
         /// </summary>
         internal OverlayTutorial ShownTutorial { get; set; }
 
+        /// <summary>
+        /// The view that FragmentExtra.Show fills: the layout's view with the id "container".
+        /// </summary>
         public virtual int ContainerId => Resources.GetIdentifier("container", "id", PackageName);
 
         protected override void OnCreate(Bundle savedInstanceState)

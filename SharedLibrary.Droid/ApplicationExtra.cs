@@ -18,6 +18,8 @@ namespace SharedLibrary.Droid
         public override void OnCreate()
         {
             base.OnCreate();
+            // Global.Init reads the settings through DependencyService, which needs Forms first.
+            Xamarin.Forms.Forms.Init(this, null);
             Global.Init(GlobalAppOverrides);
         }
     }

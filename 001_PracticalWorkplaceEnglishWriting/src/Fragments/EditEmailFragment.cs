@@ -47,9 +47,6 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 
 			menuShare = menu.FindItem(Resource.Id.menu_share);
 			menuAdd = menu.FindItem(Resource.Id.menu_add);
-
-			menuShare.SetTitle(Resx.String.Share);
-			menuAdd.SetTitle(Resx.String.Add);
 		}
 
 		public override bool OnOptionsItemSelected(IMenuItem item) {

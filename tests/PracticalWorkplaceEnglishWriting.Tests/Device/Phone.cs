@@ -35,6 +35,9 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Device
                 RedirectStandardError = true,
             };
             start.Environment["ANDROID_DATA"] = dataFolder;
+            // The app notifies its install at start: to the products server a test started, else to a closed port here.
+            if (!start.Environment.ContainsKey("PRODUCTS_API_URL"))
+                start.Environment["PRODUCTS_API_URL"] = "http://127.0.0.1:9/api/products/";
             using var process = Process.Start(start);
             var output = process.StandardOutput.ReadToEndAsync();
             var errors = process.StandardError.ReadToEndAsync();

@@ -248,6 +248,15 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
         }
 
         [Fact]
+        public void TheAppOnThePhoneNotifiesItsInstallAtStart()
+        {
+            var data = Device.Phone.NewDataFolder();
+            Device.Phone.RunOn(data, "screen");
+
+            Assert.True(new SharedLibrary.Data.GeneralDatabase(Path.Combine(data, "GeneralDatabase.db3")).GetSettings().InstallNotified);
+        }
+
+        [Fact]
         public async Task NotifyInstallAsyncMarksTheInstallNotifiedOnlyOnceTheServerAgreed()
         {
             Global.Settings.InstallId = Guid.NewGuid();

@@ -15,7 +15,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Actvities {
 			SetContentView(Resource.Layout.main_activity);
 
 			// The language kept in the settings applies from the first screen on.
-			Global.Settings.RefreshLanguage();
+			Global.RefreshUILocale();
 
 			new MainMenuFragment().Show();
 		}

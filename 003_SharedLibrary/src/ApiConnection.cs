@@ -50,7 +50,7 @@ namespace SharedLibrary
 
                 // This is the only call that sends the user's token. The others rely on the
                 // install id alone.
-                HttpResponseMessage response = await GetHttpRequestMessageResponseWithAuthCheckAsync(string.Format(apiNotifyLoginQuery, id), accessToken);
+                using HttpResponseMessage response = await GetHttpRequestMessageResponseWithAuthCheckAsync(string.Format(apiNotifyLoginQuery, id), accessToken);
 
                 string responseString = await response.Content.ReadAsStringAsync();
                 var loginNotified = response.IsSuccessStatusCode && responseString.ToLower() == "true";
@@ -75,7 +75,7 @@ namespace SharedLibrary
                 {
                     Guid id = Global.Settings.InstallId;
 
-                    HttpResponseMessage response = await GetHttpRequestMessageResponseAsync(string.Format(apiNotifyLogOutQuery, id));
+                    using HttpResponseMessage response = await GetHttpRequestMessageResponseAsync(string.Format(apiNotifyLogOutQuery, id));
 
                     if (response.IsSuccessStatusCode)
                     {
@@ -104,7 +104,7 @@ namespace SharedLibrary
                     string bundleId = CommonFunctions.GetBundleName();
                     string os = Xamarin.Forms.Device.RuntimePlatform;
 
-                    HttpResponseMessage response = await GetHttpRequestMessageResponseAsync(string.Format(apiNotifyInstall, id, bundleId, os));
+                    using HttpResponseMessage response = await GetHttpRequestMessageResponseAsync(string.Format(apiNotifyInstall, id, bundleId, os));
 
                     if (response.IsSuccessStatusCode)
                     {
@@ -137,7 +137,7 @@ namespace SharedLibrary
                 {
                     Guid id = Global.Settings.InstallId;
 
-                    HttpResponseMessage response = await GetHttpRequestMessageResponseAsync(string.Format(apiCheckInstallShouldBeLoggedOut, id));
+                    using HttpResponseMessage response = await GetHttpRequestMessageResponseAsync(string.Format(apiCheckInstallShouldBeLoggedOut, id));
 
                     if (response.IsSuccessStatusCode)
                     {
@@ -165,7 +165,7 @@ namespace SharedLibrary
         {
             try
             {
-                HttpResponseMessage responseJson = await GetHttpRequestMessageResponseAsync(string.Format(apiRegisterProductQuery, productKey, Global.Settings.InstallId.ToString()));
+                using HttpResponseMessage responseJson = await GetHttpRequestMessageResponseAsync(string.Format(apiRegisterProductQuery, productKey, Global.Settings.InstallId.ToString()));
 
                 if (responseJson.IsSuccessStatusCode)
                 {
@@ -231,7 +231,7 @@ namespace SharedLibrary
             {
                 string id = Global.Settings.InstallId.ToString();
 
-                HttpResponseMessage responseJson = await GetHttpRequestMessageResponseAsync(string.Format(apiGetProductsForInstallQuery, id));
+                using HttpResponseMessage responseJson = await GetHttpRequestMessageResponseAsync(string.Format(apiGetProductsForInstallQuery, id));
                 var products = JsonConvert.DeserializeObject<IEnumerable<Models.ServerProductModel>>(await responseJson.Content.ReadAsStringAsync());
 
                 // Select is deferred, so product URIs are read only when the caller enumerates the
@@ -251,10 +251,10 @@ namespace SharedLibrary
             {
                 // No timeout is set here, so the HttpClient default applies instead of the 3
                 // second limit used elsewhere.
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
 
                 var request = new HttpRequestMessage(HttpMethod.Get, apiTestConnectionQuery);
-                HttpResponseMessage responseJson = await client.SendAsync(request);
+                using HttpResponseMessage responseJson = await client.SendAsync(request);
                 var responseString = await responseJson.Content.ReadAsStringAsync();
 
                 if (responseString.ToLower() == "true")
@@ -274,7 +274,7 @@ namespace SharedLibrary
 
         private static async Task<HttpResponseMessage> GetHttpRequestMessageResponseAsync(string url)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             // A request that runs longer than 3 seconds makes SendAsync throw. Each caller catches
             // that and treats it as failure.
             client.Timeout = TimeSpan.FromMilliseconds(3000);
@@ -285,7 +285,7 @@ namespace SharedLibrary
 
         private static async Task<HttpResponseMessage> GetHttpRequestMessageResponseWithAuthCheckAsync(string url, string accessToken)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.Timeout = TimeSpan.FromMilliseconds(3000);
 
             var request = new HttpRequestMessage(HttpMethod.Get, url);

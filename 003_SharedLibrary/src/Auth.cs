@@ -93,12 +93,12 @@ namespace SharedLibrary
                                                                     .WithParentActivityOrWindow(uiParent)
                                                                     .ExecuteAsync();
             }
-            catch (MsalClientException ex)
+            catch (MsalException ex)
             {
                 try
                 {
-                    // When the client error message contains this code, a second interactive
-                    // sign-in is run against the password-reset policy.
+                    // When the error message contains this code (the user chose to reset the
+                    // password), a second interactive sign-in is run against the password-reset policy.
                     if (ex.Message.Contains("AADB2C90118"))
                     {
                         authenticationResult = await publicClientApplication.AcquireTokenInteractive(scopes)
@@ -108,10 +108,14 @@ namespace SharedLibrary
                                                                             .WithUseEmbeddedWebView(false)
                                                                             .ExecuteAsync();
                     }
+                    else
+                    {
+                        Crashes.TrackError(ex);
+                    }
                 }
-                catch
+                catch (Exception resetException)
                 {
-                    Crashes.TrackError(ex);
+                    Crashes.TrackError(resetException);
                 }
             }
 

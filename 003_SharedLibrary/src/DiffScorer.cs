@@ -64,6 +64,7 @@ namespace SharedLibrary
             CorrectWords = new List<string>();
             MissedWords = new List<string>();
             ExtraWords = new List<string>();
+            Html = null;
 
             // Curly apostrophes become straight ones before cleaning, so CleanString keeps them
             // inside words such as "don't".
@@ -74,7 +75,7 @@ namespace SharedLibrary
             ActualWords = CleanString(ActualText).ToLower().Trim(' ').Split(' ').ToList();
 
             // A blank answer leaves the correct, missed and extra lists empty, so Score is 0, and
-            // Html is not set.
+            // Html null.
             if (!string.IsNullOrWhiteSpace(ActualText))
             {
                 var diffPieces = Differ.BuildDiffModel(TargetText, ActualText);

@@ -46,7 +46,7 @@ namespace SharedLibrary
 
         public static void RefreshUILocale()
         {
-            settings.RefreshLanguage();
+            Settings.RefreshLanguage();
         }
 
         /// <summary>

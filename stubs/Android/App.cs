@@ -82,7 +82,6 @@ namespace Android.App
         public ScreenOrientation RequestedOrientation { get; set; }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
-        public virtual void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) => OnCreate(savedInstanceState);
         protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }

@@ -62,8 +62,6 @@ namespace Android.OS
 {
     public class Bundle : Java.Lang.Object { }
 
-    public class PersistableBundle : Java.Lang.Object { }
-
     public enum BuildVersionCodes { P = 28 }
 
     public static class Build

@@ -16,9 +16,26 @@ namespace Microsoft.Identity.Client
         SelectAccount
     }
 
-    public class MsalClientException : Exception
+    public class MsalException : Exception
     {
-        public MsalClientException(string errorCode, string errorMessage) : base(errorCode + ": " + errorMessage)
+        public MsalException(string errorCode, string errorMessage) : base(errorCode + ": " + errorMessage)
+        {
+        }
+    }
+
+    public class MsalClientException : MsalException
+    {
+        public MsalClientException(string errorCode, string errorMessage) : base(errorCode, errorMessage)
+        {
+        }
+    }
+
+    /// <summary>
+    /// An error answered by the sign-in service.
+    /// </summary>
+    public class MsalServiceException : MsalException
+    {
+        public MsalServiceException(string errorCode, string errorMessage) : base(errorCode, errorMessage)
         {
         }
     }
@@ -98,21 +115,27 @@ namespace Microsoft.Identity.Client
 
     public class AcquireTokenInteractiveParameterBuilder
     {
-        private readonly Func<AuthenticationResult> acquire;
+        private readonly Func<string, AuthenticationResult> acquire;
+        private string authority;
 
-        internal AcquireTokenInteractiveParameterBuilder(Func<AuthenticationResult> acquire)
+        internal AcquireTokenInteractiveParameterBuilder(Func<string, AuthenticationResult> acquire)
         {
             this.acquire = acquire;
         }
 
-        public AcquireTokenInteractiveParameterBuilder WithB2CAuthority(string authorityUri) => this;
+        public AcquireTokenInteractiveParameterBuilder WithB2CAuthority(string authorityUri)
+        {
+            authority = authorityUri;
+            return this;
+        }
+
         public AcquireTokenInteractiveParameterBuilder WithUseEmbeddedWebView(bool useEmbeddedWebView) => this;
         public AcquireTokenInteractiveParameterBuilder WithPrompt(Prompt prompt) => this;
         public AcquireTokenInteractiveParameterBuilder WithParentActivityOrWindow(object parent) => this;
 
         public Task<AuthenticationResult> ExecuteAsync()
         {
-            return Task.Run(acquire);
+            return Task.Run(() => acquire(authority));
         }
     }
 
@@ -160,12 +183,18 @@ namespace Microsoft.Identity.Client
         }
 
         /// <summary>
-        /// The user picks the account named by SIGNIN_ACCOUNT, default user@example.com.
+        /// The user picks the account named by SIGNIN_ACCOUNT, default user@example.com. With SIGNIN_FORGOT_PASSWORD set,
+        /// the user takes the forgotten-password link, which the service answers with error AADB2C90118; only a
+        /// password-reset authority then signs the user in.
         /// </summary>
         public AcquireTokenInteractiveParameterBuilder AcquireTokenInteractive(IEnumerable<string> scopes)
         {
-            return new AcquireTokenInteractiveParameterBuilder(() =>
+            return new AcquireTokenInteractiveParameterBuilder(authority =>
             {
+                if (Environment.GetEnvironmentVariable("SIGNIN_FORGOT_PASSWORD") != null && authority?.Contains("PasswordReset") != true)
+                {
+                    throw new MsalServiceException("access_denied", "AADB2C90118: The user has forgotten their password.");
+                }
                 string username = Environment.GetEnvironmentVariable("SIGNIN_ACCOUNT");
                 if (string.IsNullOrWhiteSpace(username))
                 {

@@ -19,8 +19,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Actvities {
 	public class SplashActivity : AppCompatActivity {
 		static readonly string TAG = "X:" + typeof(SplashActivity).Name;
 
-		public override void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) {
-			base.OnCreate(savedInstanceState, persistentState);
+		protected override void OnCreate(Bundle savedInstanceState) {
+			base.OnCreate(savedInstanceState);
 
 			RequestedOrientation = ScreenOrientation.Portrait;
 			Log.Debug(TAG, "SplashActivity.OnCreate");

@@ -12,7 +12,7 @@ namespace SharedLibrary.Models
             public ThemeColor[] Items { get; set; }
         }
 
-        public abstract class ThemeColor
+        public class ThemeColor
         {
             [XmlElement("ThemeItem")]
             public string ThemeItemId { get; set; } = string.Empty;

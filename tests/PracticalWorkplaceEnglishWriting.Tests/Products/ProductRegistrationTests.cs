@@ -199,6 +199,25 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
         }
 
         [Fact]
+        public async Task SignInAfterTheForgottenPasswordLinkRunsThePasswordReset()
+        {
+            Environment.SetEnvironmentVariable("SIGNIN_ACCOUNT", "reset@example.com");
+            await f.SignedOutNewInstallAsync();
+            Environment.SetEnvironmentVariable("SIGNIN_FORGOT_PASSWORD", "1");
+            try
+            {
+                await Logic.OnLoginLogoutPressedAsync(null);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SIGNIN_FORGOT_PASSWORD", null);
+            }
+
+            Assert.True(Logic.LoggedIn);
+            await Logic.OnLoginLogoutPressedAsync(null);
+        }
+
+        [Fact]
         public async Task CheckLoginStateAsyncSignsOutAnInstallPushedPastTheMaximumDevices()
         {
             Environment.SetEnvironmentVariable("SIGNIN_ACCOUNT", "max@example.com");

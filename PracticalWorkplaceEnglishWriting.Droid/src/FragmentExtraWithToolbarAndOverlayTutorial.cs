@@ -90,7 +90,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid
 
             // GetDrawable(int) on a context needs API level 21, so older devices keep the default
             // navigation icon.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 var drawable = PlatformGlobal.CurrentActivityExtra.GetDrawable(Resource.Drawable.mb_ic_arrow_back_black_24dp);
                 // Mutate keeps the white tint from changing the shared drawable used elsewhere.

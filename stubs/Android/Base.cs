@@ -62,7 +62,7 @@ namespace Android.OS
 {
     public class Bundle : Java.Lang.Object { }
 
-    public enum BuildVersionCodes { P = 28 }
+    public enum BuildVersionCodes { Lollipop = 21, P = 28 }
 
     public static class Build
     {

@@ -66,13 +66,13 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Actvities {
 		public override void OnResume() {
 			base.OnResume();
 			// Keeps rows unhighlighted on return; only a long press sets a visible selector.
-			myEmailListView.Selector = new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent);
+			myEmailListView.Selector = new ColorDrawable(Color.Transparent);
 		}
 
 		void MyEmailListView_ItemLongClick(object sender, AdapterView.ItemLongClickEventArgs e) {
 			// The highlight colour is set before marking the row selected so the long-pressed row
 			// shows it.
-			myEmailListView.Selector = new ColorDrawable(new Android.Graphics.Color(ContextCompat.GetColor(Activity, Resource.Color.color_ListSelect)));
+			myEmailListView.Selector = new ColorDrawable(new Color(ContextCompat.GetColor(Activity, Resource.Color.color_ListSelect)));
 			e.View.Selected = true;
 
 			ShowLongPressButtons();
@@ -148,7 +148,6 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Actvities {
 			switch (item.ItemId) {
 				case Resource.Id.menu_delete:
 					if (longPressedPosition > -1) {
-						int selectedPosition = myEmailListView.SelectedItemPosition;
 						var email = emails[longPressedPosition];
 						// Cleared before the reload so a stale position cannot be reused against
 						// the new list.
@@ -161,7 +160,6 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Actvities {
 					return true;
 				case Resource.Id.menu_copy:
 					if (longPressedPosition > -1) {
-						int selectedPosition = myEmailListView.SelectedItemPosition;
 						var email = emails[longPressedPosition];
 
 						LocalDatabase.SaveAsNewItemAsync(email).ContinueWith(t => UpdateListAsync(), TaskScheduler.FromCurrentSynchronizationContext());

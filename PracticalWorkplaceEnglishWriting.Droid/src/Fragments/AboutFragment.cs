@@ -35,7 +35,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 			view = inflater.Inflate(Resource.Layout.AboutFragment, container, false);
 
 			resetTutorialButton = view.FindViewById<Button>(Resource.Id.buttonReset);
-			Android.Widget.Button buttonOk = view.FindViewById<Android.Widget.Button>(Resource.Id.buttonOk);
+			Button buttonOk = view.FindViewById<Button>(Resource.Id.buttonOk);
 			LinearLayout linearLayoutBase = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutBase);
 
 			buttonOk.Click += OkButton_Click;

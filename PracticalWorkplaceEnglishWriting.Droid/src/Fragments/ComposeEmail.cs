@@ -30,7 +30,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 	/// </summary>
 	public class ComposeEmail : FragmentExtraWithToolbarAndOverlayTutorial {
 		readonly string tag = "ComposeEmail";
-		PracticalWorkplaceEnglishWritingEmail.Models.ComposeModel composeModel;
+		ComposeModel composeModel;
 		ReplaceableTextTextView subjectText;
 		ImageView deleteSubjectImage;
 		RecyclerView bodyRecycler;
@@ -38,7 +38,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 		CategoryAdaptor adapter;
 		IMenuItem menuShare, menuAdd;
 
-		public ComposeEmail(PracticalWorkplaceEnglishWritingEmail.Models.ComposeModel composeModel) {
+		public ComposeEmail(ComposeModel composeModel) {
 			this.composeModel = composeModel;
 		}
 
@@ -95,14 +95,14 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 			subjectText.NonLinkClicked += async (object s, EventArgs eargs) => {
 				// Tapping elsewhere in the subject offers subject phrases; choosing a blank phrase
 				// removes the subject.
-				SelectPhrasePopup selecltPhraseDialog = new SelectPhrasePopup(composeModel.SubjectPhrases);
+				SelectPhrasePopup selectPhraseDialog = new SelectPhrasePopup(composeModel.SubjectPhrases);
 
-				await selecltPhraseDialog.ShowOverAsync();
-				if (!selecltPhraseDialog.Cancelled) {
-					if (string.IsNullOrWhiteSpace(selecltPhraseDialog.SelectedText))
+				await selectPhraseDialog.ShowOverAsync();
+				if (!selectPhraseDialog.Cancelled) {
+					if (string.IsNullOrWhiteSpace(selectPhraseDialog.SelectedText))
 						composeModel.Remove(Enums.EmailPart.SubjectLine);
 					else
-						composeModel.SetText(Enums.EmailPart.SubjectLine, selecltPhraseDialog.SelectedText);
+						composeModel.SetText(Enums.EmailPart.SubjectLine, selectPhraseDialog.SelectedText);
 
 					RefreshSubjectText();
 				}
@@ -121,7 +121,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 		/// </summary>
 		class CategoryAdaptor : RecyclerView.Adapter {
 			ComposeEmail composeEmail;
-			PracticalWorkplaceEnglishWritingEmail.Models.ComposeModel ComposeModel => composeEmail.composeModel;
+			ComposeModel ComposeModel => composeEmail.composeModel;
 
 			public CategoryAdaptor(ComposeEmail composeEmail) {
 				this.composeEmail = composeEmail;
@@ -175,16 +175,16 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 								NotifyItemChanged(viewHolder.AdapterPosition);
 							}
 						} else {
-							SelectPhrasePopup selecltPhraseDialog = new SelectPhrasePopup(ComposeModel.GetPhrases(viewHolder.AdapterPosition));
+							SelectPhrasePopup selectPhraseDialog = new SelectPhrasePopup(ComposeModel.GetPhrases(viewHolder.AdapterPosition));
 
-							await selecltPhraseDialog.ShowOverAsync();
-							if (!selecltPhraseDialog.Cancelled) {
+							await selectPhraseDialog.ShowOverAsync();
+							if (!selectPhraseDialog.Cancelled) {
 								// A blank selection removes the part instead of storing empty
 								// text.
-								if (string.IsNullOrWhiteSpace(selecltPhraseDialog.SelectedText))
+								if (string.IsNullOrWhiteSpace(selectPhraseDialog.SelectedText))
 									ComposeModel.Remove(viewHolder.AdapterPosition);
 								else
-									ComposeModel.SetText(viewHolder.AdapterPosition, selecltPhraseDialog.SelectedText);
+									ComposeModel.SetText(viewHolder.AdapterPosition, selectPhraseDialog.SelectedText);
 
 								NotifyItemChanged(viewHolder.AdapterPosition);
 							}

@@ -74,23 +74,19 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
             // looked up inside FragmentToolbar.
             View result = this.AddToolbarTo(view);
 
-            // Tutorial bubble offset relative to the About toolbar item: 50 left and 50 down.
-            DPoint offset = new DPoint(-50, 50);
-            // A provider instead of a string, so the explanation is read in the current UI
-            // language when it is shown.
-            Func<string> explainProvidor = () => Resx.String.AboutLabel;
+            // Tutorial bubble offset relative to the About toolbar item: 50 left and 50 down. The
+            // text comes from a provider instead of a string, so the explanation is read in the
+            // current UI language when it is shown.
             OverlayTutorial.AddTarget(
                 TargetFactory.Create(this.FragmentToolbar, Resource.Id.menuAbout),
-                offset,
-                explainProvidor
+                new DPoint(-50, 50),
+                () => Resx.String.AboutLabel
             );
 
-            DPoint offset2 = new DPoint(0, 100);
-            Func<string> explainProvidor2 = () => Resx.String.SwitchLanguage;
             OverlayTutorial.AddTarget(
                 TargetFactory.Create(this.FragmentToolbar, Resource.Id.menuSwitchLanguage),
-                offset2,
-                explainProvidor2
+                new DPoint(0, 100),
+                () => Resx.String.SwitchLanguage
             );
 
 

@@ -10,6 +10,7 @@ using static PracticalWorkplaceEnglishWritingEmail.Models.EmailPhrases;
 using SharedLibrary.Droid;
 using Android.Support.V7.Widget;
 using SharedLibrary.Droid.CustomControls;
+using Xamarin.Forms.Platform.Android;
 
 namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
 {
@@ -148,7 +149,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
                     CellText = view.FindViewById<ReplaceableTextTextView>(Resource.Id.cellText);
 					CellText.SetTextColor(Android.Graphics.Color.Black);
 					CellText.LinkUnderLine = false;
-                    CellText.LinkColor = Xamarin.Forms.Platform.Android.ColorExtensions.ToAndroid(ConstValues.PWEBlue);
+                    CellText.LinkColor = ConstValues.PWEBlue.ToAndroid();
 				}
 			}
 		}

@@ -108,13 +108,13 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
         /// </summary>
         void SelectImage()
         {
-            var v = 0;
+            var alpha = 0;
 
             if (this.seekBar.Progress < 100)
             {
                 // Alpha = (5/3·p − 1/3)·255 with p = Progress/100. Progress 20 gives 0, 50 gives
                 // 128, 80 gives 255.
-                v = (int)(Math.Round((1.6666666666666667 * (this.seekBar.Progress / 100.0) - 0.3333333333333333) * 255.0));
+                alpha = (int)(Math.Round((5.0 / 3 * (this.seekBar.Progress / 100.0) - 1.0 / 3) * 255.0));
                 this.emailTone1Image.Visibility = ViewStates.Visible;
                 this.emailTone3Image.Visibility = ViewStates.Invisible;
             }
@@ -122,50 +122,49 @@ namespace PracticalWorkplaceEnglishWritingEmail.Droid.Fragments
             {
                 // The mirror ramp, (−5/3·p + 3)·255: Progress 100 and 120 give 255, 150 gives 128,
                 // 180 gives 0.
-                v = (int)(Math.Round((-1.6666666666666667 * (this.seekBar.Progress / 100.0) + 3.0) * 255.0));
+                alpha = (int)(Math.Round((-5.0 / 3 * (this.seekBar.Progress / 100.0) + 3.0) * 255.0));
                 this.emailTone1Image.Visibility = ViewStates.Invisible;
                 this.emailTone3Image.Visibility = ViewStates.Visible;
             }
 
             // Both ramps go beyond 0..255 near the ends, and ImageAlpha needs that range.
-            if (v > 255)
-                v = 255;
-            else if (v < 0)
-                v = 0;
+            if (alpha > 255)
+                alpha = 255;
+            else if (alpha < 0)
+                alpha = 0;
 
-            emailTone2Image.ImageAlpha = v;
+            emailTone2Image.ImageAlpha = alpha;
         }
 
         void NextButton_Click(object sender, EventArgs e)
         {
-            PracticalWorkplaceEnglishWritingEmail.Enums.EmailTone tone;
+            Enums.EmailTone tone;
             // Bands: 0–69 Friendly, 70–119 Neutral, 120 and above Formal. These do not follow the
             // image crossfade split at 100.
             if (this.seekBar.Progress < 70)
             {
-                tone = PracticalWorkplaceEnglishWritingEmail.Enums.EmailTone.Friendly;
+                tone = Enums.EmailTone.Friendly;
             }
             else if (this.seekBar.Progress >= 70 && this.seekBar.Progress < 120)
             {
-                tone = PracticalWorkplaceEnglishWritingEmail.Enums.EmailTone.Neutral;
+                tone = Enums.EmailTone.Neutral;
             }
             else
             {
-                tone = PracticalWorkplaceEnglishWritingEmail.Enums.EmailTone.Formal;
+                tone = Enums.EmailTone.Formal;
             }
 
             var next = new FunctionSelectorFragment(tone);
             next.Show();
-            return;
         }
 
         public override void RefreshUILocale()
         {
-            this.FragmentToolbar.Title = PracticalWorkplaceEnglishWritingEmail.Resx.String.ToneSelectorPageTitle;
-            this.selectToneLabel.Text = PracticalWorkplaceEnglishWritingEmail.Resx.String.SelectEmailTone;
-            this.nextButton.Text = PracticalWorkplaceEnglishWritingEmail.Resx.String.nextButtonText;
-            this.seekBarLeft.Text = PracticalWorkplaceEnglishWritingEmail.Resx.String.FriendlyTitle;
-            this.seekBarRight.Text = PracticalWorkplaceEnglishWritingEmail.Resx.String.FormalTitle;
+            this.FragmentToolbar.Title = Resx.String.ToneSelectorPageTitle;
+            this.selectToneLabel.Text = Resx.String.SelectEmailTone;
+            this.nextButton.Text = Resx.String.nextButtonText;
+            this.seekBarLeft.Text = Resx.String.FriendlyTitle;
+            this.seekBarRight.Text = Resx.String.FormalTitle;
         }
     }
 }

@@ -16,10 +16,10 @@ namespace SharedLibrary
     /// </summary>
     internal static class ApiConnection
     {
-        private static readonly string apiEndpointProtcol = "https://";
+        private static readonly string apiEndpointProtocol = "https://";
         private static readonly string apiEndpointUrl = "products-api.example/api/products/";
 
-        private static readonly string apiEndpoint = Environment.GetEnvironmentVariable("PRODUCTS_API_URL") ?? apiEndpointProtcol + apiEndpointUrl;
+        private static readonly string apiEndpoint = Environment.GetEnvironmentVariable("PRODUCTS_API_URL") ?? apiEndpointProtocol + apiEndpointUrl;
 
         /// <summary>
         /// Each template is filled with string.Format, so the {n} placeholders must stay in step
@@ -53,9 +53,7 @@ namespace SharedLibrary
                 using HttpResponseMessage response = await GetHttpRequestMessageResponseWithAuthCheckAsync(string.Format(apiNotifyLoginQuery, id), accessToken);
 
                 string responseString = await response.Content.ReadAsStringAsync();
-                var loginNotified = response.IsSuccessStatusCode && responseString.ToLower() == "true";
-
-                return loginNotified;
+                return response.IsSuccessStatusCode && responseString.ToLower() == "true";
             }
             catch (Exception ex)
             {

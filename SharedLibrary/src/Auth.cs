@@ -21,10 +21,10 @@ namespace SharedLibrary
         private static readonly string tenantId = "YOUR_TENANT.onmicrosoft.com";
 
         private static string policySignUpSignIn = "B2C_1_SignUpSignIn";
-        private static readonly string policyPasswordRest = "B2C_1_PasswordReset";
+        private static readonly string policyPasswordReset = "B2C_1_PasswordReset";
 
         private static readonly string authority = "https://" + tenantName + ".b2clogin.com/tfp/" + tenantId + "/" + policySignUpSignIn;
-        private static readonly string passwordRestAuthority = "https://" + tenantName + ".b2clogin.com/tfp/" + tenantId + "/" + policyPasswordRest;
+        private static readonly string passwordResetAuthority = "https://" + tenantName + ".b2clogin.com/tfp/" + tenantId + "/" + policyPasswordReset;
         private AuthenticationResult authenticationResult;
         private IEnumerable<IAccount> accounts;
         private IPublicClientApplication publicClientApplication;
@@ -76,7 +76,7 @@ namespace SharedLibrary
                 }
                 catch (Exception e)
                 {
-                    Microsoft.AppCenter.Crashes.Crashes.TrackError(e);
+                    Crashes.TrackError(e);
                 }
             }
         }
@@ -102,7 +102,7 @@ namespace SharedLibrary
                     if (ex.Message.Contains("AADB2C90118"))
                     {
                         authenticationResult = await publicClientApplication.AcquireTokenInteractive(scopes)
-                                                                            .WithB2CAuthority(passwordRestAuthority)
+                                                                            .WithB2CAuthority(passwordResetAuthority)
                                                                             .WithPrompt(Prompt.SelectAccount)
                                                                             .WithParentActivityOrWindow(uiParent)
                                                                             .WithUseEmbeddedWebView(false)

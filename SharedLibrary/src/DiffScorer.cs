@@ -36,14 +36,13 @@ namespace SharedLibrary
             {
                 var tCount = TargetWords.Count;
                 var cCount = CorrectWords.Count;
-                var extraCount = ExtraWords.Count;
 
                 if (tCount == 0 || cCount == 0)
                 {
                     return 0;
                 }
 
-                return (float)CorrectWords.Count / (float)(TargetWords.Count + ExtraWords.Count);
+                return (float)CorrectWords.Count / (TargetWords.Count + ExtraWords.Count);
             }
         }
 
@@ -116,13 +115,13 @@ namespace SharedLibrary
         /// Uses a strict greater-than, so the earlier result wins a tie. If the list is empty or
         /// nothing scores above 0, an empty scorer with Score 0 is returned.
         /// </summary>
-        public static DiffScorer GetClosestResult(string targetSentance, List<string> results)
+        public static DiffScorer GetClosestResult(string targetSentence, List<string> results)
         {
             var diffScorer = new DiffScorer();
 
             foreach (var result in results)
             {
-                var score = new DiffScorer(targetSentance, result);
+                var score = new DiffScorer(targetSentence, result);
 
                 if (score.Score > diffScorer.Score)
                 {

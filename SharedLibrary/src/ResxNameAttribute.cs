@@ -26,9 +26,9 @@ namespace SharedLibrary
             return ResourceManager.GetString(ResourceName, culture);
         }
 
-        public ResxNameAttribute(string resouceName)
+        public ResxNameAttribute(string resourceName)
         {
-            ResourceName = resouceName;
+            ResourceName = resourceName;
         }
 
         protected virtual ResourceManager ResourceManager { get; }

@@ -17,8 +17,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Data
 
         private static EmailPhrases GetEmailPhrases()
         {
-            var ser = new XmlSerializer(typeof(PracticalWorkplaceEnglishWritingEmail.Models.EmailPhrases));
-            return (PracticalWorkplaceEnglishWritingEmail.Models.EmailPhrases)ser.Deserialize(ResourceLoader.GetEmbeddedResourceStream(typeof(EmailItem), "EmailPhrasesTagged.xml"));
+            var serializer = new XmlSerializer(typeof(EmailPhrases));
+            return (EmailPhrases)serializer.Deserialize(ResourceLoader.GetEmbeddedResourceStream(typeof(EmailItem), "EmailPhrasesTagged.xml"));
         }
 
         /// <summary>
@@ -30,8 +30,8 @@ namespace PracticalWorkplaceEnglishWritingEmail.Data
             return AllEmailPhrases
               .Select(category => category.Phrases
                 .Where(phrase => phrase.ToneTags.Contains(emailTone)))
-                .SelectMany(phrase => phrase, (x, y) => y.FunctionTags)
-                .SelectMany(x => x)
+                .SelectMany(phrases => phrases, (phrases, phrase) => phrase.FunctionTags)
+                .SelectMany(tags => tags)
                 .Distinct()
                 .OrderBy(f => EnumHelper.GetString(f))
                 .ToArray();

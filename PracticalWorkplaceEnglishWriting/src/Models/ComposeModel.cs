@@ -82,7 +82,7 @@ namespace PracticalWorkplaceEnglishWritingEmail.Models
         /// </summary>
         public Phrase[] SubjectPhrases { get { return Subject.Phrases; } }
         public int ItemCount { get { return Categories.Count; } }
-        public Phrase[] GetPhrases(int postion) { return Categories[postion].Phrases; }
+        public Phrase[] GetPhrases(int position) { return Categories[position].Phrases; }
         public string Title { get { return EnumHelper.GetString(EmailFunction); } }
         #endregion
 

@@ -16,7 +16,7 @@ namespace SharedLibrary.CrossPlatformInterfaces
         /// </summary>
         void SetText(string title = "", string message = "", string button1Text = "", string button2Text = "");
         /// <summary>
-        /// The task presumably completes when the box is closed.
+        /// The task completes when the box is closed.
         /// </summary>
         Task ShowOverAsync();
         void Dismiss();

@@ -21,7 +21,7 @@ namespace SharedLibrary.Interfaces
         /// </summary>
         void AddTarget(ITargetObject targetObject, DPoint offset, Func<string> stringFunc);
         /// <summary>
-        /// forceShow presumably shows the tutorial even if it was already completed.
+        /// forceShow shows the tutorial even if it was already completed.
         /// </summary>
         void Show(bool forceShow = false);
         void Dismiss();

@@ -14,7 +14,7 @@ namespace PracticalWorkplaceEnglishWriting.Tests.App
 {
     public class EmailCoreTests : IDisposable
     {
-        private readonly CultureInfo culture = CultureInfo.CurrentUICulture;
+        private readonly CultureInfo originalCulture = CultureInfo.CurrentUICulture;
 
         public EmailCoreTests()
         {
@@ -23,7 +23,7 @@ namespace PracticalWorkplaceEnglishWriting.Tests.App
 
         public void Dispose()
         {
-            CultureInfo.CurrentUICulture = culture;
+            CultureInfo.CurrentUICulture = originalCulture;
         }
 
         [Theory]

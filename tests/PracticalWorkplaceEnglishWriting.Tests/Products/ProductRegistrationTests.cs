@@ -133,18 +133,18 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
     [Collection("Products")]
     public class ProductRegistrationTests
     {
-        private readonly ProductsFixture f;
-        private ProductRegistrationLogic Logic => f.Logic;
+        private readonly ProductsFixture fixture;
+        private ProductRegistrationLogic Logic => fixture.Logic;
 
         public ProductRegistrationTests(ProductsFixture fixture)
         {
-            f = fixture;
+            this.fixture = fixture;
         }
 
         [Fact]
-        public async Task Job13_RegisteringACodeOwnsTheProductOnThisInstall()
+        public async Task RegisteringACodeOwnsTheProductOnThisInstall()
         {
-            await f.SignedOutNewInstallAsync();
+            await fixture.SignedOutNewInstallAsync();
             Assert.False(Logic.ShowOwnedIcon(1));
 
             Assert.True(await Logic.RegisterCodeAsync("PRO-1000"));
@@ -162,7 +162,7 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
         [InlineData("PRO-1000", "no server", nameof(ProductRegistration_OtherError))]
         public async Task RegisterCodeAsyncGivesEachRefusalItsMessage(string code, string situation, string message)
         {
-            await f.SignedOutNewInstallAsync();
+            await fixture.SignedOutNewInstallAsync();
             if (situation == "used before")
                 await Logic.RegisterCodeAsync(code);
             if (situation == "unknown install")
@@ -170,7 +170,7 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
 
             bool registered = true;
             if (situation == "no server")
-                await f.WithoutServerAsync(async () => registered = await Logic.RegisterCodeAsync(code));
+                await fixture.WithoutServerAsync(async () => registered = await Logic.RegisterCodeAsync(code));
             else
                 registered = await Logic.RegisterCodeAsync(code);
 
@@ -179,10 +179,10 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
         }
 
         [Fact]
-        public async Task Job14_SignInBringsTheAccountsProductsAndSignOutClearsThem()
+        public async Task SignInBringsTheAccountsProductsAndSignOutClearsThem()
         {
-            Environment.SetEnvironmentVariable("SIGNIN_ACCOUNT", "job14@example.com");
-            await f.SignedOutNewInstallAsync();
+            Environment.SetEnvironmentVariable("SIGNIN_ACCOUNT", "owner@example.com");
+            await fixture.SignedOutNewInstallAsync();
 
             await Logic.OnLoginLogoutPressedAsync(null);
             Assert.Equal((true, LogoutButton), (Logic.LoggedIn, Logic.LogoutButtonText));
@@ -192,7 +192,7 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
             await Logic.OnLoginLogoutPressedAsync(null);
             Assert.Equal((false, Login, false), (Logic.LoggedIn, Logic.LogoutButtonText, Logic.ShowOwnedIcon(1)));
 
-            await f.NewInstallAsync();
+            await fixture.NewInstallAsync();
             await Logic.OnLoginLogoutPressedAsync(null);
             Assert.True(Logic.ShowOwnedIcon(1));
             await Logic.OnLoginLogoutPressedAsync(null);
@@ -202,7 +202,7 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
         public async Task SignInAfterTheForgottenPasswordLinkRunsThePasswordReset()
         {
             Environment.SetEnvironmentVariable("SIGNIN_ACCOUNT", "reset@example.com");
-            await f.SignedOutNewInstallAsync();
+            await fixture.SignedOutNewInstallAsync();
             Environment.SetEnvironmentVariable("SIGNIN_FORGOT_PASSWORD", "1");
             try
             {
@@ -221,43 +221,43 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
         public async Task CheckLoginStateAsyncSignsOutAnInstallPushedPastTheMaximumDevices()
         {
             Environment.SetEnvironmentVariable("SIGNIN_ACCOUNT", "max@example.com");
-            await f.SignedOutNewInstallAsync();
+            await fixture.SignedOutNewInstallAsync();
             var first = Global.Settings.InstallId;
             await Logic.OnLoginLogoutPressedAsync(null);
 
-            await f.NewInstallAsync();
+            await fixture.NewInstallAsync();
             await Logic.CheckLoginStateAsync();
             Assert.True(Logic.LoggedIn);
 
             Global.Settings.InstallId = first;
-            string shown = await f.OutputOfAsync(Logic.CheckLoginStateAsync);
+            string shown = await fixture.OutputOfAsync(Logic.CheckLoginStateAsync);
             Assert.False(Logic.LoggedIn);
             Assert.Contains(MaxDevicesLoggedin, shown);
         }
 
         [Fact]
-        public async Task Job15_ConnectionCheckIsTrueOnlyWithTheServer()
+        public async Task ConnectionCheckIsTrueOnlyWithTheServer()
         {
             Assert.True(await ProductRegistrationLogic.CheckConnectionToServerAsync());
-            await f.WithoutServerAsync(async () => Assert.False(await ProductRegistrationLogic.CheckConnectionToServerAsync()));
+            await fixture.WithoutServerAsync(async () => Assert.False(await ProductRegistrationLogic.CheckConnectionToServerAsync()));
         }
 
         [Fact]
-        public async Task Job16_RegistrationViewIsShownAndGoesToTheTopPageAfterALogOut()
+        public async Task RegistrationViewIsShownAndGoesToTheTopPageAfterALogOut()
         {
-            await f.SignedOutNewInstallAsync();
+            await fixture.SignedOutNewInstallAsync();
             var logic = new ProductRegistrationLogic(Global.MsalClientId);
 
-            string shown = await f.OutputOfAsync(logic.ShowProductRegistrationAsync);
+            string shown = await fixture.OutputOfAsync(logic.ShowProductRegistrationAsync);
             Assert.Contains("(product registration) Example Basic: owned, Example Pro: not owned [Log in]", shown);
             Assert.DoesNotContain("top page", shown);
 
             await logic.SignOutAsync();
-            Assert.Contains("top page", await f.OutputOfAsync(logic.ShowProductRegistrationAsync));
+            Assert.Contains("top page", await fixture.OutputOfAsync(logic.ShowProductRegistrationAsync));
         }
 
         [Fact]
-        public void Job17_CreateDialogueBoxHandsANewBoxItsLogic()
+        public void CreateDialogueBoxHandsANewBoxItsLogic()
         {
             var box = MultiOptionDialogueBoxLogic.CreateDialogueBox("Tone", "Pick one", "Polite", "Direct");
 
@@ -280,7 +280,7 @@ namespace PracticalWorkplaceEnglishWriting.Tests.Products
         {
             Global.Settings.InstallId = Guid.NewGuid();
             Global.Settings.InstallNotified = false;
-            await f.WithoutServerAsync(async () =>
+            await fixture.WithoutServerAsync(async () =>
             {
                 Global.Init(Global.GlobalAppValueOverrides);
                 Assert.False(await ExampleApp.InstallNotifiedAsync());

@@ -84,7 +84,7 @@ namespace Android.Host
     }
 
     /// <summary>
-    /// The phone: starts an app, takes a person's commands and prints what the person then sees (format in the README of stubs/Android).
+    /// The phone: starts an app, takes a person's commands and prints what the person then sees (format in README.md, "Run the app").
     /// </summary>
     public sealed class Phone
     {
@@ -355,7 +355,6 @@ namespace Android.Host
             }
             if (Closed)
                 return screen.AppendLine("== closed").ToString();
-            var window = Window;
             if (TopDialog != null)
                 screen.AppendLine("== Dialog: " + TopDialog.GetType().Name);
             else
@@ -365,7 +364,7 @@ namespace Android.Host
                     foreach (var item in Top.OptionsMenu?.Items.Where(i => i.Visible) ?? Enumerable.Empty<Views.MenuItem>())
                         screen.AppendLine($"menu {AppResources.IdName(item.ItemId)}: {item.Title}");
             }
-            Print(screen, TopDialog == null ? Top.Content : window, "");
+            Print(screen, TopDialog == null ? Top.Content : Window, "");
             if (TopDialog == null)
                 foreach (var over in Top.Decor.children.Where(v => v != Top.Content))
                     foreach (var text in Shown(over, true).OfType<TextView>())

@@ -29,13 +29,13 @@ namespace Android.Host
             Directory.CreateDirectory(FilesDir);
         }
 
-        static readonly Dictionary<string, (string Name, int Value)[]> kinds = new Dictionary<string, (string, int)[]>();
+        static readonly Dictionary<string, (string Name, int Value)[]> fieldsByKind = new Dictionary<string, (string, int)[]>();
 
         /// <summary>The names and values of the int fields of the Resource class's nested class kind (Id, Layout …).</summary>
         static (string Name, int Value)[] Fields(string kind)
         {
-            lock (kinds)
-                return kinds.TryGetValue(kind, out var fields) ? fields : kinds[kind] = (resource.GetNestedType(kind)?.GetFields() ?? new FieldInfo[0])
+            lock (fieldsByKind)
+                return fieldsByKind.TryGetValue(kind, out var fields) ? fields : fieldsByKind[kind] = (resource.GetNestedType(kind)?.GetFields() ?? new FieldInfo[0])
                     .Where(f => f.FieldType == typeof(int)).Select(f => (f.Name, (int)f.GetValue(null))).ToArray();
         }
 
@@ -106,9 +106,9 @@ namespace Android.Host
             {
                 view = (View)Activator.CreateInstance(type, context, new AttributeSet(e));
             }
-            catch (TargetInvocationException x)
+            catch (TargetInvocationException exception)
             {
-                throw x.InnerException;
+                throw exception.InnerException;
             }
             if (view is ViewGroup group)
                 foreach (var child in e.Elements())

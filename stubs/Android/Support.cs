@@ -429,7 +429,7 @@ namespace Android.Support.V7.Widget
             adapter.Recycler = this;
         }
 
-        /// <summary>Marks one holder (or, with -1, all of them, whose positions are unknown until the next layout) to be bound again.</summary>
+        /// <summary>Marks the holder at position (or, when all, every holder, whose positions are unknown until the next layout) to be bound again.</summary>
         void Changed(int position, bool all)
         {
             foreach (var holder in holders.Where(h => all || h.AdapterPosition == position))
